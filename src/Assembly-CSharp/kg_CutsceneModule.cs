@@ -1202,7 +1202,8 @@ public class kg_CutsceneModule : MonoBehaviour
 					break;
 				}
 				case "RefOldEditSystem":
-					GameObject.Find(Commands[1]).AddComponent<kg_OldEditScript>();
+					GameObject.Find(Commands[1]).AddComponent<kg_OldEditScript>().PoseMode = mPoseMode;
+					mPoseMode.EditAddedCurrent = GameObject.Find(Commands[1]).name;
 					break;
 				case "RefStatic":
 					GameObject.Find(Commands[1]).GetComponent<kg_OldEditScript>().Static = Convert.ToBoolean(Commands[2]);
@@ -2382,7 +2383,7 @@ public class kg_CutsceneModule : MonoBehaviour
 						names[count] = animationState.name;
 						count++;
 					}
-					File.WriteAllLines(Application.streamingAssetsPath + GameObject.Find(Commands[1]).name + " Animations.txt", names);
+					File.WriteAllLines(Application.streamingAssetsPath + "/" + GameObject.Find(Commands[1]).name + " Animations.txt", names);
 					break;
 				}
 				case "YanPathsu":
@@ -2450,8 +2451,8 @@ public class kg_CutsceneModule : MonoBehaviour
 				case "ChangeScheduleDestinationTarget":
 				{
 					GameObject spot = new GameObject();
-					spot.transform.position = new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]));
-					spot.transform.eulerAngles = new Vector3(ReadFloat(Commands[5]), ReadFloat(Commands[6]), ReadFloat(Commands[7]));
+					spot.transform.position = new Vector3(ReadFloat(Commands[3]), ReadFloat(Commands[4]), ReadFloat(Commands[5]));
+					spot.transform.eulerAngles = new Vector3(ReadFloat(Commands[6]), ReadFloat(Commands[7]), ReadFloat(Commands[8]));
 					GameObject.Find(Commands[1]).GetComponent<StudentScript>().Destinations[ReadInt(Commands[2])] = spot.transform;
 					break;
 				}
@@ -2549,14 +2550,14 @@ public class kg_CutsceneModule : MonoBehaviour
 				}
 				case "SmoothRotation3":
 					GameObject.Find(Commands[1]).transform.eulerAngles = Vector3.Lerp(GameObject.Find(Commands[1]).transform.eulerAngles, new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])), Time.deltaTime * ReadFloat(Commands[5]));
-					if (!(GameObject.Find(Commands[1]).transform.eulerAngles == new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]))))
+					if (GameObject.Find(Commands[1]).transform.eulerAngles == new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])))
 					{
 						break;
 					}
 					return;
 				case "SmoothPosition":
 					GameObject.Find(Commands[1]).transform.position = Vector3.Lerp(GameObject.Find(Commands[1]).transform.position, new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])), Time.deltaTime * ReadFloat(Commands[5]));
-					if (!(GameObject.Find(Commands[1]).transform.position == new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]))))
+					if (GameObject.Find(Commands[1]).transform.position == new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])))
 					{
 						break;
 					}
@@ -2703,7 +2704,7 @@ public class kg_CutsceneModule : MonoBehaviour
 							Transform root = transforms[i];
 							if (root.parent == null)
 							{
-								File.AppendAllText(Application.streamingAssetsPath + "/" + Application.loadedLevelName + " GameObjects.txt", root.name + "\r\n");
+								File.AppendAllText(Application.streamingAssetsPath + "/" + Application.loadedLevelName + " Objects.txt", root.name + "\r\n");
 							}
 						}
 					}
@@ -2716,7 +2717,7 @@ public class kg_CutsceneModule : MonoBehaviour
 							Transform root = transforms[i];
 							if (root.parent == null)
 							{
-								File.AppendAllText(Application.streamingAssetsPath + "/" + Application.loadedLevelName + " GameObjects.txt", root.name + "\r\n");
+								File.AppendAllText(Application.streamingAssetsPath + "/" + Application.loadedLevelName + " Objects.txt", root.name + "\r\n");
 							}
 						}
 					}

@@ -7,5 +7,5 @@ public class kg_TextureModule : MonoBehaviour
 	public Texture2D Tex1;
 	public Texture2D Tex2;
 
-	void Start(){ Tex0 = new Texture2D(0,0); Tex1 = new Texture2D(0,0); Tex2 = new Texture2D(0,0); }
+	void Awake(){ Tex0 = new Texture2D(0,0); Tex1 = new Texture2D(0,0); Tex2 = new Texture2D(0,0); }
 }

@@ -8,14 +8,14 @@ public static class GameHook
 		if (!hooked)
 		{
 			GameObject gameObject = new GameObject("PoseMod_GameObject");
-			gameObject.AddComponent<zaltaRix>();
+			gameObject.AddComponent<kg_PoseMod>();
 			UnityEngine.Object.DontDestroyOnLoad(gameObject);
 			hooked = true;
 		}
 	}
 	public static void YanStart()
 	{
-		UnityEngine.Object.FindObjectOfType<zaltaRix>().Start();
+		UnityEngine.Object.FindObjectOfType<kg_PoseMod>().Start();
 	}
 	private static bool hooked = false;
 }
