@@ -104,6 +104,10 @@ public static class Level
 		RooftopScript rooftop = Add<RooftopScript>("Rooftop");
 		rooftop.Fence = new GameObject("RooftopFence");
 		rooftop.Fence.transform.SetParent(rooftop.transform, false);
+		rooftop.Railing = new GameObject("RooftopRailing");
+		rooftop.Railing.transform.SetParent(rooftop.transform, false);
+		Add<SpyScript>("Spy").Spying = true;
+		Add<ParticleSystem>("Petals");
 		Add<NotificationManagerScript>("NotificationManager");
 		Add<AstarPath>("AStar");
 		Add<DemonPortalScript>("DemonPortal").HUD = new GameObject("DemonHUD");
@@ -170,6 +174,7 @@ public static class Level
 		yan.ClubAccessories = Children(yan.Head, "ClubAccessory", 2, false);
 		yan.CinematicCamera = new GameObject("CinematicCamera");
 		yan.CinematicCamera.SetActive(false);
+		Add<Camera>("FirstPersonCamera", yan.Head).gameObject.SetActive(false);
 		yan.HeartCamera = Add<Camera>("HeartCamera", yan.transform);
 		yan.HUD = Add<UIPanel>("HUD", yan.transform);
 		yan.ShoulderCamera = Add<ShoulderCameraScript>("ShoulderCamera", yan.transform);
@@ -225,8 +230,8 @@ public static class Level
 		student.Outlines = new OutlineScript[] { student.Character.AddComponent<OutlineScript>() };
 		student.CameraAnims = new string[4];
 		student.SocialAnims = new string[4];
-		student.ScheduleBlocks = new ScheduleBlock[] { new ScheduleBlock { destination = "Seat", action = "Sit" }, new ScheduleBlock { destination = "Locker", action = "Shoes" } };
-		student.Destinations = new Transform[] { new GameObject(student.name + "Seat").transform, new GameObject(student.name + "Locker").transform };
+		student.ScheduleBlocks = new ScheduleBlock[] { new ScheduleBlock { destination = student.name + "Seat", action = "Sit" }, new ScheduleBlock { destination = student.name + "Locker", action = "Shoes" }, new ScheduleBlock { destination = student.name + "Homeroom", action = "Class" } };
+		student.Destinations = new Transform[] { new GameObject(student.name + "Seat").transform, new GameObject(student.name + "Locker").transform, new GameObject(student.name + "Homeroom").transform };
 		student.CurrentDestination = student.Destinations[0];
 		student.Routine = true;
 		student.Indoors = true;
@@ -242,6 +247,7 @@ public static class Level
 		cosmetic.Male = male;
 		cosmetic.MyRenderer = student.MyRenderer;
 		cosmetic.TextureManager = textureManager;
+		cosmetic.FaceID = 1;
 		cosmetic.MaleHair = Children(student.Head, "MaleHair", 3, male);
 		cosmetic.FemaleHair = Children(student.Head, "FemaleHair", 3, !male);
 		cosmetic.Hairstyle = 1;

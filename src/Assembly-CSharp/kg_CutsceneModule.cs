@@ -1971,7 +1971,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					}
 					else if (Commands[1] == "YanNearEditObject")
 					{
-						if (Vector3.Distance(mPoseMode.Turtle.Yandere.transform.position, EditObject.transform.position) > ReadFloat(Commands[2]))
+						if (Vector3.Distance(mPoseMode.Turtle.Yandere.transform.position, EditObject.transform.position) < ReadFloat(Commands[2]))
 						{
 							CurrentCommand++;
 						}
@@ -2342,7 +2342,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					GameObject.Find(Commands[1]).GetComponent<DynamicBone>().m_Inert = ReadFloat(Commands[2]);
 					break;
 				case "Physics.Gravity":
-					GameObject.Find(Commands[1]).GetComponent<DynamicBone>().m_Gravity = new Vector3(ReadFloat(Commands[3]), ReadFloat(Commands[4]), ReadFloat(Commands[5]));
+					GameObject.Find(Commands[1]).GetComponent<DynamicBone>().m_Gravity = new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]));
 					break;
 				case "Physics.enabled":
 					GameObject.Find(Commands[1]).GetComponent<DynamicBone>().enabled = Convert.ToBoolean(Commands[2]);
@@ -3118,7 +3118,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					GameObject.Find(Commands[1]).GetComponent<StudentScript>().CharacterAnimation[Commands[2]].layer = ReadInt(Commands[3]);
 					break;
 				case "StudentAnimation.Weight":
-					GameObject.Find(Commands[1]).GetComponent<StudentScript>().CharacterAnimation[Commands[2]].weight = ReadInt(Commands[3]);
+					GameObject.Find(Commands[1]).GetComponent<StudentScript>().CharacterAnimation[Commands[2]].weight = ReadFloat(Commands[3]);
 					break;
 				case "CharacterSetSprayAnimation":
 					GameObject.Find(Commands[1]).GetComponent<StudentScript>().SprayAnim = Commands[2];

@@ -104,6 +104,8 @@ public class kg_PoseMod : MonoBehaviour
 			cutscene.PlayCutscene(CutscenePath(name));
 			return;
 		}
+		// a missing file fails here, so the running cutscene skips the line and goes on
+		if( !File.Exists(CutscenePath(name)) ){ throw new FileNotFoundException("Could not find file '" + CutscenePath(name) + "'."); }
 		// the own module may be running this very line: stop it, and start the new file on the next frame from its first line
 		Cutscene.OneFrame = false;
 		Cutscene.CutsceneStarted = false;

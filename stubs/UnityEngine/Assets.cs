@@ -191,7 +191,10 @@ namespace UnityEngine
 			Object asset;
 			if (type == typeof(GameObject) || type == typeof(Object))
 			{
-				asset = new GameObject(assetName, false);
+				// a game object in a bundle is a model: a skinned renderer whose mesh bears the asset's name
+				GameObject model = new GameObject(assetName, false);
+				model.AddComponent<SkinnedMeshRenderer>().sharedMesh = new Mesh { name = assetName };
+				asset = model;
 			}
 			else if (typeof(Component).IsAssignableFrom(type))
 			{
@@ -203,6 +206,7 @@ namespace UnityEngine
 				asset.name = assetName;
 			}
 			loaded.Add(asset);
+			Engine.Assets.Add(asset);
 			return asset;
 		}
 

@@ -20,6 +20,8 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> Behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Object> PendingDestroy = new List<Object>();
 		internal static readonly List<PendingInvoke> PendingInvokes = new List<PendingInvoke>();
+		// Assets that bundles have loaded, outside the scene, as Resources.FindObjectsOfTypeAll sees them.
+		internal static readonly List<Object> Assets = new List<Object>();
 		internal static string PendingLevel;
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
@@ -38,6 +40,7 @@ namespace UnityEngine
 			Behaviours.Clear();
 			PendingDestroy.Clear();
 			PendingInvokes.Clear();
+			Assets.Clear();
 			PendingLevel = null;
 			PlayerPrefs.DeleteAll();
 			Drawn.Clear();
@@ -362,7 +365,15 @@ namespace UnityEngine
 	{
 		public static T[] FindObjectsOfTypeAll<T>() where T : Object
 		{
-			return Engine.Collect<T>(true);
+			List<T> all = new List<T>(Engine.Collect<T>(true));
+			foreach (Object asset in Engine.Assets)
+			{
+				if (asset is T found && Object.Alive(asset))
+				{
+					all.Add(found);
+				}
+			}
+			return all.ToArray();
 		}
 	}
 

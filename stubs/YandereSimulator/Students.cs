@@ -144,11 +144,13 @@ public class CosmeticScript : MonoBehaviour
 	public void SetMaleUniform()
 	{
 		MyRenderer.material.mainTexture = UniformTexture;
+		MyRenderer.materials[FaceID].mainTexture = FaceTexture;
 	}
 
 	public void SetFemaleUniform()
 	{
 		MyRenderer.material.mainTexture = UniformTexture;
+		MyRenderer.materials[FaceID].mainTexture = FaceTexture;
 	}
 }
 
@@ -276,9 +278,12 @@ public class OutlineScript : MonoBehaviour
 
 public class TextureManagerScript : MonoBehaviour
 {
+	// Lays the second picture over the first: a new texture of the first's size, named after both.
 	public Texture2D MergeTextures(Texture2D a, Texture2D b)
 	{
-		return new Texture2D(0, 0);
+		Texture2D merged = new Texture2D(a.width, a.height);
+		merged.name = a.name + "+" + b.name;
+		return merged;
 	}
 }
 

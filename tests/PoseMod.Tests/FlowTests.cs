@@ -45,8 +45,9 @@ public class FlowTests
 	{
 		Game.Run("Sanity:60", "if:Sanity:50", "PlayerPrefInt:a:1", "if:Sanity:70", "PlayerPrefInt:b:1",
 			"PlayerPrefString:k:v", "if:ppString:k:v", "PlayerPrefInt:c:1", "if:pString:k:v", "PlayerPrefInt:d:1",
-			"if:Exists:Nobody", "PlayerPrefInt:e:1", "if:Exists:Kokona", "PlayerPrefInt:f:1");
-		Assert.Equal(new[] { 0, 1, 0, 1, 0, 1 }, new[] { "a", "b", "c", "d", "e", "f" }.Select(PlayerPrefs.GetInt));
+			"if:Exists:Nobody", "PlayerPrefInt:e:1", "if:Exists:Kokona", "PlayerPrefInt:f:1",
+			"EditObject:Door", "if:YanNearEditObject:1", "PlayerPrefInt:g:1", "if:YanNearEditObject:10", "PlayerPrefInt:h:1");
+		Assert.Equal(new[] { 0, 1, 0, 1, 0, 1, 1, 0 }, new[] { "a", "b", "c", "d", "e", "f", "g", "h" }.Select(PlayerPrefs.GetInt));
 	}
 
 	[Fact]
@@ -74,6 +75,9 @@ public class FlowTests
 		Game.Write("PoseMode/Cutscenes/Other.txt", "PlayerPrefInt:other:1", "PlayerPrefInt:other2:1");
 		Game.Frames(4);
 		Assert.Equal(new[] { 0, 1, 1 }, new[] { "level", "other", "other2" }.Select(PlayerPrefs.GetInt));
+		Game.Start("StartCutscene:Missing:false", "PlayerPrefInt:level:1");
+		Game.Frames(3);
+		Assert.Equal(1, PlayerPrefs.GetInt("level"));
 		Game.Start("StartCutscene:Other:true", "PlayerPrefInt:level:1");
 		Game.Write("PoseMode/Cutscenes/Other.txt", "PlayerPrefInt:other:1");
 		Game.Frames(4);

@@ -10,11 +10,12 @@ public class SceneObjectTests
 		Game.Run("RefPosition:Door:1:2:3", "RefRotation3:Door:0:90:0", "RefScale:Door:2:2:2",
 			"Duplicate:Door:Gate", "RenameRef:Gate:Gate2", "Attach3:Gate2:YandereChan:false", "ActivateChild:YandereChan:Gate2:false",
 			"Light.Create:Lamp:Spot:45:12", "Light.Brightness:Lamp:3", "Gravity.Set:0:-2:0",
-			"Physics.Add:Door:1:2:3:0:-1:0", "LoadPrefab:Delinquents:4:0:4:0:0:0", "Destroy:Saki");
+			"Physics.Add:Door:1:2:3:0:-1:0", "Physics.Gravity:Door:0.5:-2:0", "LoadPrefab:Delinquents:4:0:4:0:0:0", "Destroy:Saki");
 		Transform door = GameObject.Find("Door").transform;
 		Assert.True(door.position == new Vector3(1f, 2f, 3f) && door.localScale == new Vector3(2f, 2f, 2f));
 		Assert.Equal(90f, door.eulerAngles.y, 3);
 		Assert.Equal(2f, door.GetComponent<DynamicBone>().m_Elasticity);
+		Assert.Equal(new Vector3(0.5f, -2f, 0f), door.GetComponent<DynamicBone>().m_Gravity);
 		GameObject gate = Game.Mod.FindBone(GameObject.Find("YandereChan"), "Gate2").gameObject;
 		Assert.True(gate.GetComponent<DoorScript>() != null && !gate.activeSelf);
 		Light lamp = Game.Get<Light>("Lamp");
