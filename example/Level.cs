@@ -231,7 +231,7 @@ public static class Level
 		student.CameraAnims = new string[4];
 		student.SocialAnims = new string[4];
 		student.ScheduleBlocks = new ScheduleBlock[] { new ScheduleBlock { destination = student.name + "Seat", action = "Sit" }, new ScheduleBlock { destination = student.name + "Locker", action = "Shoes" }, new ScheduleBlock { destination = student.name + "Homeroom", action = "Class" } };
-		student.Destinations = new Transform[] { new GameObject(student.name + "Seat").transform, new GameObject(student.name + "Locker").transform, new GameObject(student.name + "Homeroom").transform };
+		student.Destinations = System.Array.ConvertAll(student.ScheduleBlocks, block => new GameObject(block.destination).transform);
 		student.CurrentDestination = student.Destinations[0];
 		student.Routine = true;
 		student.Indoors = true;
