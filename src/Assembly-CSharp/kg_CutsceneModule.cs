@@ -85,6 +85,12 @@ public class kg_CutsceneModule : MonoBehaviour
 		{
 			return;
 		}
+		if (CurrentCommand >= FileLines.Length)
+		{
+			CutsceneStarted = false;
+			base.enabled = false;
+			return;
+		}
 		while (true)
 		{
 			Commands = FileLines[CurrentCommand].Split(':');
@@ -1347,21 +1353,21 @@ public class kg_CutsceneModule : MonoBehaviour
 					break;
 				case "Duplicate":
 				{
-					GameObject duplicate = new GameObject();
+					GameObject duplicate;
 					duplicate = UnityEngine.Object.Instantiate(GameObject.Find(Commands[1]));
 					duplicate.name = Commands[2];
 					break;
 				}
 				case "Duplicate2":
 				{
-					GameObject duplicate = new GameObject();
+					GameObject duplicate;
 					duplicate = UnityEngine.Object.Instantiate(GameObject.Find(Commands[1]), new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])), new Quaternion(ReadFloat(Commands[5]), ReadFloat(Commands[6]), ReadFloat(Commands[7]), ReadFloat(Commands[8])));
 					duplicate.name = Commands[9];
 					break;
 				}
 				case "DuplicateChild":
 				{
-					GameObject duplicate = new GameObject();
+					GameObject duplicate;
 					Transform[] children = GameObject.Find(Commands[1]).GetComponentsInChildren<Transform>(true);
 					foreach (Transform child in children)
 					{
@@ -1917,6 +1923,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					AssetBundle assetBundle = AssetBundle.LoadFromFile(Application.streamingAssetsPath + "/" + Commands[1]);
 					UnityEngine.PostProcessing.PostProcessingProfile profile = assetBundle.LoadAsset<UnityEngine.PostProcessing.PostProcessingProfile>(Commands[2]);
 					UnityEngine.Object.FindObjectOfType<UnityEngine.PostProcessing.PostProcessingBehaviour>().profile = profile;
+					assetBundle.Unload(unloadAllLoadedObjects: false);
 					break;
 				}
 				case "jmp":
@@ -2154,28 +2161,38 @@ public class kg_CutsceneModule : MonoBehaviour
 					{
 						if (Commands[2] == "BiologyLevel")
 						{
-							PlayerPrefs.SetInt("BiologyGrade", ReadInt(Commands[3]));
-							CurrentCommand++;
+							if (PlayerPrefs.GetInt("BiologyGrade") == ReadInt(Commands[3]))
+							{
+								CurrentCommand++;
+							}
 						}
 						else if (Commands[2] == "ChemistryLevel")
 						{
-							PlayerPrefs.SetInt("ChemistryGrade", ReadInt(Commands[3]));
-							CurrentCommand++;
+							if (PlayerPrefs.GetInt("ChemistryGrade") == ReadInt(Commands[3]))
+							{
+								CurrentCommand++;
+							}
 						}
 						else if (Commands[2] == "LanguageLevel")
 						{
-							PlayerPrefs.SetInt("LanguageGrade", ReadInt(Commands[3]));
-							CurrentCommand++;
+							if (PlayerPrefs.GetInt("LanguageGrade") == ReadInt(Commands[3]))
+							{
+								CurrentCommand++;
+							}
 						}
 						else if (Commands[2] == "PhysicalLevel")
 						{
-							PlayerPrefs.SetInt("PhysicalGrade", ReadInt(Commands[3]));
-							CurrentCommand++;
+							if (PlayerPrefs.GetInt("PhysicalGrade") == ReadInt(Commands[3]))
+							{
+								CurrentCommand++;
+							}
 						}
 						else if (Commands[2] == "PsychologyLevel")
 						{
-							PlayerPrefs.SetInt("PsychologyGrade", ReadInt(Commands[3]));
-							CurrentCommand++;
+							if (PlayerPrefs.GetInt("PsychologyGrade") == ReadInt(Commands[3]))
+							{
+								CurrentCommand++;
+							}
 						}
 					}
 					break;
@@ -2414,7 +2431,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					videoPlayer.playOnAwake = false;
 					videoPlayer.renderMode = UnityEngine.Video.VideoRenderMode.CameraNearPlane;
 					videoPlayer.targetCameraAlpha = 0.5f;
-					videoPlayer.url = new WWW(Application.streamingAssetsPath + "/PoseMode/Videos/" + Commands[1]).url;
+					videoPlayer.url = Application.streamingAssetsPath + "/PoseMode/Videos/" + Commands[1];
 					videoPlayer.frame = 100L;
 					videoPlayer.isLooping = false;
 					if (videoPlayer.url != null)
@@ -2429,7 +2446,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					UnityEngine.Video.VideoPlayer videoPlayer = cameraObject.AddComponent<UnityEngine.Video.VideoPlayer>();
 					videoPlayer.playOnAwake = false;
 					videoPlayer.renderMode = UnityEngine.Video.VideoRenderMode.CameraNearPlane;
-					videoPlayer.url = new WWW(Application.streamingAssetsPath + "/PoseMode/Videos/" + Commands[1]).url;
+					videoPlayer.url = Application.streamingAssetsPath + "/PoseMode/Videos/" + Commands[1];
 					if (videoPlayer.url != null)
 					{
 						videoPlayer.Play();
@@ -2549,16 +2566,18 @@ public class kg_CutsceneModule : MonoBehaviour
 					break;
 				}
 				case "SmoothRotation3":
-					GameObject.Find(Commands[1]).transform.eulerAngles = Vector3.Lerp(GameObject.Find(Commands[1]).transform.eulerAngles, new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])), Time.deltaTime * ReadFloat(Commands[5]));
-					if (GameObject.Find(Commands[1]).transform.eulerAngles == new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])))
+					GameObject.Find(Commands[1]).transform.rotation = Quaternion.Slerp(GameObject.Find(Commands[1]).transform.rotation, Quaternion.Euler(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])), Time.deltaTime * ReadFloat(Commands[5]));
+					if (Quaternion.Angle(GameObject.Find(Commands[1]).transform.rotation, Quaternion.Euler(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]))) < 0.1f)
 					{
+						GameObject.Find(Commands[1]).transform.eulerAngles = new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]));
 						break;
 					}
 					return;
 				case "SmoothPosition":
 					GameObject.Find(Commands[1]).transform.position = Vector3.Lerp(GameObject.Find(Commands[1]).transform.position, new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])), Time.deltaTime * ReadFloat(Commands[5]));
-					if (GameObject.Find(Commands[1]).transform.position == new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])))
+					if (Vector3.Distance(GameObject.Find(Commands[1]).transform.position, new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]))) < 0.001f)
 					{
+						GameObject.Find(Commands[1]).transform.position = new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]));
 						break;
 					}
 					return;

@@ -13,6 +13,7 @@ public class kg_OldEditScript : MonoBehaviour
 	void Start()
 	{
 		kg_bone = 0;
+		editTransform = this.gameObject.transform.GetComponentsInChildren<Transform>(true)[kg_bone];
 		Static = false;
 		pos = PoseMode.EditObjectRef[0].transform.position;
 		rot = PoseMode.EditObjectRef[0].transform.rotation;

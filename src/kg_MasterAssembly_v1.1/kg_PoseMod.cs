@@ -256,6 +256,7 @@ public class kg_PoseMod : MonoBehaviour
 	AudioClip OpenClip( string file, bool threeD, bool stream )
 	{
 		WWW www = new WWW("file://" + Application.streamingAssetsPath + "/" + file);
+		while( !www.isDone ){}
 		AudioClip clip = www.GetAudioClip(threeD, stream);
 		www.Dispose();
 		return clip;

@@ -83,14 +83,17 @@ namespace UnityEngine
 		}
 	}
 
+	// A request for a file: under way until the frame it was made in has ended, or until isDone is waited on; Dispose drops its data.
 	public class WWW : IDisposable
 	{
 		readonly string path;
+		readonly int frame = Engine.FrameCount;
+		byte[] data = new byte[0];
+		bool finished;
 
 		public WWW(string url)
 		{
 			this.url = url;
-			bytes = new byte[0];
 			if (url != null && url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
 			{
 				string rest = url.Substring(7);
@@ -99,20 +102,44 @@ namespace UnityEngine
 					rest = rest.Substring(1);
 				}
 				path = rest;
-				if (File.Exists(path))
-				{
-					bytes = File.ReadAllBytes(path);
-				}
 			}
 		}
 
 		public string url { get; }
-		public bool isDone => true;
-		public byte[] bytes { get; private set; }
+		public bool isDone
+		{
+			get
+			{
+				Finish();
+				return true;
+			}
+		}
+		public byte[] bytes
+		{
+			get
+			{
+				if (Engine.FrameCount > frame)
+				{
+					Finish();
+				}
+				return data;
+			}
+		}
 		public string text => Encoding.UTF8.GetString(bytes);
+
+		void Finish()
+		{
+			if (!finished && path != null && File.Exists(path))
+			{
+				data = File.ReadAllBytes(path);
+			}
+			finished = true;
+		}
 
 		public void Dispose()
 		{
+			finished = true;
+			data = new byte[0];
 		}
 
 		public AudioClip GetAudioClip()

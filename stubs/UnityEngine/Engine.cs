@@ -9,6 +9,8 @@ namespace UnityEngine
 	public static class Engine
 	{
 		public const float Step = 0.1f;
+		// Frames run so far; a WWW request made in one frame has its data from the next on.
+		internal static int FrameCount;
 
 		internal class PendingInvoke
 		{
@@ -114,6 +116,7 @@ namespace UnityEngine
 			}
 			PendingDestroy.Clear();
 			Time.elapsed += dt;
+			FrameCount++;
 			Input.Keys.Clear();
 			if (PendingLevel != null)
 			{

@@ -214,6 +214,34 @@ namespace UnityEngine
 			return v + t * q.w + Vector3.Cross(u, t);
 		}
 
+		public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
+
+		// Degrees between two rotations; q and -q are the same rotation.
+		public static float Angle(Quaternion a, Quaternion b)
+		{
+			return MathF.Acos(MathF.Min(MathF.Abs(Dot(a, b)), 1f)) * 360f / MathF.PI;
+		}
+
+		// The rotation a part t (0..1) of the way from a to b along the shorter arc.
+		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
+		{
+			t = Math.Clamp(t, 0f, 1f);
+			float dot = Dot(a, b);
+			if (dot < 0f)
+			{
+				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
+				dot = -dot;
+			}
+			float wa = 1f - t, wb = t;
+			if (dot < 0.9995f)
+			{
+				float angle = MathF.Acos(dot);
+				wa = MathF.Sin((1f - t) * angle) / MathF.Sin(angle);
+				wb = MathF.Sin(t * angle) / MathF.Sin(angle);
+			}
+			return new Quaternion(wa * a.x + wb * b.x, wa * a.y + wb * b.y, wa * a.z + wb * b.z, wa * a.w + wb * b.w).Normalized();
+		}
+
 		public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
 	}
 

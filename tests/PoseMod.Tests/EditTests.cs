@@ -8,6 +8,8 @@ public class EditTests
 	{
 		Game.Run("SetEditObject:Kokona", "RefOldEditSystem:Kokona");
 		Transform character = GameObject.Find("Kokona").transform.GetChild(0);
+		Game.Frames(1);
+		Assert.Contains("Label 680 20: Kokona", Engine.Drawn);
 		Game.Frames(1, "1");
 		Game.Frames(1, "8");
 		Assert.Equal(0.005f, character.localPosition.x, 4);

@@ -46,8 +46,9 @@ public class FlowTests
 		Game.Run("Sanity:60", "if:Sanity:50", "PlayerPrefInt:a:1", "if:Sanity:70", "PlayerPrefInt:b:1",
 			"PlayerPrefString:k:v", "if:ppString:k:v", "PlayerPrefInt:c:1", "if:pString:k:v", "PlayerPrefInt:d:1",
 			"if:Exists:Nobody", "PlayerPrefInt:e:1", "if:Exists:Kokona", "PlayerPrefInt:f:1",
-			"EditObject:Door", "if:YanNearEditObject:1", "PlayerPrefInt:g:1", "if:YanNearEditObject:10", "PlayerPrefInt:h:1");
-		Assert.Equal(new[] { 0, 1, 0, 1, 0, 1, 1, 0 }, new[] { "a", "b", "c", "d", "e", "f", "g", "h" }.Select(PlayerPrefs.GetInt));
+			"EditObject:Door", "if:YanNearEditObject:1", "PlayerPrefInt:g:1", "if:YanNearEditObject:10", "PlayerPrefInt:h:1",
+			"ModifySkills:Biology:3", "if:Skills:BiologyLevel:3", "PlayerPrefInt:i:1", "if:Skills:BiologyLevel:5", "PlayerPrefInt:j:1");
+		Assert.Equal(new[] { 0, 1, 0, 1, 0, 1, 1, 0, 0, 1, 3 }, new[] { "a", "b", "c", "d", "e", "f", "g", "h", "i", "j", "BiologyGrade" }.Select(PlayerPrefs.GetInt));
 	}
 
 	[Fact]

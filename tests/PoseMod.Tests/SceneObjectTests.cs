@@ -37,6 +37,10 @@ public class SceneObjectTests
 		Assert.True(door.position == Vector3.zero);
 		Assert.Equal(0f, door.eulerAngles.y, 3);
 		Assert.Equal(7f, Game.Mod.Yan.Sanity);
+		Game.Start("SmoothRotation3:Door:0:-30:0:5", "SmoothPosition:Door:50:0:0:1", "Sanity:7");
+		Game.Frames(150);
+		Assert.Equal(330f, GameObject.Find("Door").transform.eulerAngles.y, 3);
+		Assert.Equal(7f, Game.Mod.Yan.Sanity);
 	}
 
 	[Fact]

@@ -22,7 +22,7 @@ public class SoundTests
 	public void PlaySoundAudioSourceMonitorMusicAndVideoPlayUntilTheClipEnds()
 	{
 		Game.Start("OneFrame:true", "PlaySound2:beep.wav:1:2:3", "PlaySound3:beep.wav:true:Door:0.5", "PlaySound5:beep.wav:Kokona:1:true:false",
-			"OpenWWW:beep.wav", "AddToThing.AudioSource:Taro", "AudioSource.clip.ToWWW", "AudioSource.pitch:2", "AudioSource.Play", "Memory.Monitor:AudioSource",
+			"OpenWWW:beep.wav", "WaitForWWW.MMM", "AddToThing.AudioSource:Taro", "AudioSource.clip.ToWWW", "AudioSource.pitch:2", "AudioSource.Play", "Memory.Monitor:AudioSource",
 			"MusicVolume:0", "PlayVideo:intro.mp4", "Wait:0", "StopVideo");
 		Wav("beep.wav");
 		Game.Frames(1);

@@ -11,6 +11,7 @@ public class kg_GuiImage : MonoBehaviour
 
 	public void DisplayImage( string i, Rect ir, string _id )
 	{
+		Destroy(Image);
 		Image = new Texture2D(0,0);
 		Image.LoadImage(System.IO.File.ReadAllBytes(Application.streamingAssetsPath+"/"+i));
 		ImageRect = ir;

@@ -14,6 +14,7 @@ public class kg_ImageMonitor : MonoBehaviour
 		{
 			this.enabled = false;
 			kg_GuiImageReference.enabled = false;
+			Destroy(kg_GuiImageReference.Image);
 			kg_GuiImageReference.Image = null;
 		}
 	}
