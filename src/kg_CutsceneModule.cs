@@ -109,45 +109,45 @@ public class kg_CutsceneModule : MonoBehaviour
 					break;
 				case "Atmosphere":
 					PlayerPrefs.SetFloat("SchoolAtmosphere", ReadFloat(Commands[1]));
-					mPoseMode.Turtle.Yandere.StudentManager.SetAtmosphere();
+					mPoseMode.PauseScreen.Yandere.StudentManager.SetAtmosphere();
 					break;
 				case "DecAtmosphere":
 					PlayerPrefs.SetFloat("SchoolAtmosphere", PlayerPrefs.GetFloat("SchoolAtmosphere") - ReadFloat(Commands[1]));
-					mPoseMode.Turtle.Yandere.StudentManager.SetAtmosphere();
+					mPoseMode.PauseScreen.Yandere.StudentManager.SetAtmosphere();
 					break;
 				case "Sanity":
-					mPoseMode.Turtle.Yandere.Sanity = ReadFloat(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.Sanity = ReadFloat(Commands[1]);
 					break;
 				case "DecSanity":
-					mPoseMode.Turtle.Yandere.Sanity -= ReadFloat(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.Sanity -= ReadFloat(Commands[1]);
 					break;
 				case "YanVisible":
 					mPoseMode.YanVisible = Convert.ToBoolean(Commands[1]);
 					mPoseMode.YanVisibleCheck = true;
 					break;
 				case "HUD":
-					mPoseMode.Turtle.Yandere.HeartCamera.enabled = Convert.ToBoolean(Commands[1]);
-					UnityEngine.Object.FindObjectOfType<DemonPortalScript>().HUD.SetActive(mPoseMode.Turtle.Yandere.HeartCamera.enabled);
+					mPoseMode.PauseScreen.Yandere.HeartCamera.enabled = Convert.ToBoolean(Commands[1]);
+					UnityEngine.Object.FindObjectOfType<DemonPortalScript>().HUD.SetActive(mPoseMode.PauseScreen.Yandere.HeartCamera.enabled);
 					break;
 				case "HUD2":
-					mPoseMode.Turtle.Yandere.HeartCamera.enabled = Convert.ToBoolean(Commands[1]);
-					UnityEngine.Object.FindObjectOfType<YandereScript>().HUD.gameObject.SetActive(mPoseMode.Turtle.Yandere.HeartCamera.enabled);
+					mPoseMode.PauseScreen.Yandere.HeartCamera.enabled = Convert.ToBoolean(Commands[1]);
+					UnityEngine.Object.FindObjectOfType<YandereScript>().HUD.gameObject.SetActive(mPoseMode.PauseScreen.Yandere.HeartCamera.enabled);
 					break;
 				case "HUD3":
 				{
-					mPoseMode.Turtle.Yandere.HeartCamera.enabled = Convert.ToBoolean(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.HeartCamera.enabled = Convert.ToBoolean(Commands[1]);
 					UIPanel hud = UnityEngine.Object.FindObjectOfType<YandereScript>().HUD;
-					hud.alpha = ((!mPoseMode.Turtle.Yandere.HeartCamera.enabled) ? 0 : 1);
+					hud.alpha = ((!mPoseMode.PauseScreen.Yandere.HeartCamera.enabled) ? 0 : 1);
 					break;
 				}
 				case "TimePaused":
-					mPoseMode.Turtle.Yandere.Police.Clock.StopTime = Convert.ToBoolean(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.Police.Clock.StopTime = Convert.ToBoolean(Commands[1]);
 					break;
 				case "TimeText":
-					mPoseMode.Turtle.Yandere.Police.Clock.TimeText = Commands[1];
+					mPoseMode.PauseScreen.Yandere.Police.Clock.TimeText = Commands[1];
 					break;
 				case "SetTime":
-					mPoseMode.Turtle.Yandere.Police.Clock.PresentTime = ReadFloat(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.Police.Clock.PresentTime = ReadFloat(Commands[1]);
 					break;
 				case "YanListAnims":
 				{
@@ -155,7 +155,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					int count = 0;
 					try
 					{
-						foreach (AnimationState animationState in mPoseMode.Turtle.Yandere.CharacterAnimation)
+						foreach (AnimationState animationState in mPoseMode.PauseScreen.Yandere.CharacterAnimation)
 						{
 							names[count] = animationState.name;
 							count++;
@@ -176,7 +176,7 @@ public class kg_CutsceneModule : MonoBehaviour
 						{
 							foreach (AnimationState state in delinquent.Character.GetComponent<Animation>())
 							{
-								mPoseMode.Turtle.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
+								mPoseMode.PauseScreen.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
 							}
 						}
 					}
@@ -185,9 +185,9 @@ public class kg_CutsceneModule : MonoBehaviour
 					}
 					try
 					{
-						foreach (AnimationState state in mPoseMode.Turtle.StudentManager.Students[7].Character.GetComponent<Animation>())
+						foreach (AnimationState state in mPoseMode.PauseScreen.StudentManager.Students[7].Character.GetComponent<Animation>())
 						{
-							mPoseMode.Turtle.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
+							mPoseMode.PauseScreen.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
 						}
 					}
 					catch
@@ -195,14 +195,14 @@ public class kg_CutsceneModule : MonoBehaviour
 					}
 					try
 					{
-						StudentScript[] teachers = mPoseMode.Turtle.StudentManager.Teachers;
+						StudentScript[] teachers = mPoseMode.PauseScreen.StudentManager.Teachers;
 						foreach (StudentScript teacher in teachers)
 						{
 							try
 							{
 								foreach (AnimationState state in teacher.Character.GetComponent<Animation>())
 								{
-									mPoseMode.Turtle.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
+									mPoseMode.PauseScreen.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
 								}
 							}
 							catch
@@ -217,7 +217,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					{
 						foreach (AnimationState state in UnityEngine.Object.FindObjectOfType<PickpocketMinigameScript>().GetComponent<Animation>())
 						{
-							mPoseMode.Turtle.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
+							mPoseMode.PauseScreen.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
 						}
 					}
 					catch
@@ -227,7 +227,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					{
 						foreach (AnimationState state in AssetsObj.GetComponent<Animation>())
 						{
-							mPoseMode.Turtle.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
+							mPoseMode.PauseScreen.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
 						}
 					}
 					catch
@@ -237,7 +237,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					{
 						foreach (AnimationState state in NewAsset.GetComponent<Animation>())
 						{
-							mPoseMode.Turtle.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
+							mPoseMode.PauseScreen.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
 						}
 					}
 					catch
@@ -247,7 +247,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					{
 						foreach (AnimationState state in UnityEngine.Object.FindObjectOfType<CounselorScript>().GetComponent<Animation>())
 						{
-							mPoseMode.Turtle.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
+							mPoseMode.PauseScreen.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
 						}
 					}
 					catch
@@ -257,7 +257,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					{
 						foreach (AnimationState state in UnityEngine.Object.FindObjectOfType<HeadmasterScript>().MyAnimation)
 						{
-							mPoseMode.Turtle.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
+							mPoseMode.PauseScreen.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
 						}
 					}
 					catch
@@ -265,9 +265,9 @@ public class kg_CutsceneModule : MonoBehaviour
 					}
 					try
 					{
-						foreach (AnimationState state in mPoseMode.Turtle.StudentManager.Students[1].Character.GetComponent<Animation>())
+						foreach (AnimationState state in mPoseMode.PauseScreen.StudentManager.Students[1].Character.GetComponent<Animation>())
 						{
-							mPoseMode.Turtle.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
+							mPoseMode.PauseScreen.Yandere.CharacterAnimation.AddClip(state.clip, state.name);
 						}
 					}
 					catch
@@ -276,43 +276,43 @@ public class kg_CutsceneModule : MonoBehaviour
 					break;
 				}
 				case "YanReplaceAnim":
-					mPoseMode.Turtle.Yandere.CharacterAnimation.RemoveClip(Commands[1]);
-					mPoseMode.Turtle.Yandere.CharacterAnimation.AddClip(mPoseMode.Turtle.Yandere.CharacterAnimation[Commands[2]].clip, Commands[1]);
+					mPoseMode.PauseScreen.Yandere.CharacterAnimation.RemoveClip(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.CharacterAnimation.AddClip(mPoseMode.PauseScreen.Yandere.CharacterAnimation[Commands[2]].clip, Commands[1]);
 					break;
 				case "Walk_YanReplaceAnim":
-					mPoseMode.Turtle.Yandere.CharacterAnimation.RemoveClip(mPoseMode.Turtle.Yandere.WalkAnim);
-					mPoseMode.Turtle.Yandere.CharacterAnimation.AddClip(mPoseMode.Turtle.Yandere.CharacterAnimation[Commands[1]].clip, mPoseMode.Turtle.Yandere.WalkAnim);
+					mPoseMode.PauseScreen.Yandere.CharacterAnimation.RemoveClip(mPoseMode.PauseScreen.Yandere.WalkAnim);
+					mPoseMode.PauseScreen.Yandere.CharacterAnimation.AddClip(mPoseMode.PauseScreen.Yandere.CharacterAnimation[Commands[1]].clip, mPoseMode.PauseScreen.Yandere.WalkAnim);
 					break;
 				case "Walk_YanExistingAnimationSpeed":
-					mPoseMode.Turtle.Yandere.CharacterAnimation[mPoseMode.Turtle.Yandere.WalkAnim].speed = ReadFloat(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.CharacterAnimation[mPoseMode.PauseScreen.Yandere.WalkAnim].speed = ReadFloat(Commands[1]);
 					break;
 				case "Walk_YanExistingAnimationSpeed2":
-					mPoseMode.Turtle.Yandere.CharacterAnimation[mPoseMode.Turtle.Yandere.WalkAnim].speed = 1.5f;
+					mPoseMode.PauseScreen.Yandere.CharacterAnimation[mPoseMode.PauseScreen.Yandere.WalkAnim].speed = 1.5f;
 					break;
 				case "SanityBasedKills":
-					mPoseMode.Turtle.Yandere.SanityBased = Convert.ToBoolean(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.SanityBased = Convert.ToBoolean(Commands[1]);
 					break;
 				case "YanSetAnimWeight":
-					mPoseMode.Turtle.Yandere.CharacterAnimation[Commands[1]].weight = ReadFloat(Commands[2]);
+					mPoseMode.PauseScreen.Yandere.CharacterAnimation[Commands[1]].weight = ReadFloat(Commands[2]);
 					break;
 				case "YanCanMove":
-					mPoseMode.Turtle.Yandere.CanMove = Convert.ToBoolean(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.CanMove = Convert.ToBoolean(Commands[1]);
 					break;
 				case "YanPlayExistingAnimation":
-					mPoseMode.Turtle.Yandere.CharacterAnimation.Play(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.CharacterAnimation.Play(Commands[1]);
 					break;
 				case "YanCrossFadeExistingAnimation":
-					mPoseMode.Turtle.Yandere.CharacterAnimation.CrossFade(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.CharacterAnimation.CrossFade(Commands[1]);
 					break;
 				case "YanStopExistingAnimation":
-					mPoseMode.Turtle.Yandere.CharacterAnimation.Stop();
+					mPoseMode.PauseScreen.Yandere.CharacterAnimation.Stop();
 					break;
 				case "YanExistingAnimationSpeed":
-					mPoseMode.Turtle.Yandere.CharacterAnimation[Commands[1]].speed = ReadFloat(Commands[2]);
+					mPoseMode.PauseScreen.Yandere.CharacterAnimation[Commands[1]].speed = ReadFloat(Commands[2]);
 					break;
 				case "YanHair":
-					mPoseMode.Turtle.Yandere.Hairstyle = Convert.ToInt32(Commands[1]);
-					mPoseMode.Turtle.Yandere.UpdateHair();
+					mPoseMode.PauseScreen.Yandere.Hairstyle = Convert.ToInt32(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.UpdateHair();
 					break;
 				case "ObjPosition":
 				{
@@ -764,7 +764,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					break;
 				case "DoStudHair":
 				{
-					Transform[] children = mPoseMode.Turtle.Yandere.GetComponentsInChildren<Transform>(true);
+					Transform[] children = mPoseMode.PauseScreen.Yandere.GetComponentsInChildren<Transform>(true);
 					for (int i = 0; i < children.Length; i++)
 					{
 						Transform child = children[i];
@@ -772,7 +772,7 @@ public class kg_CutsceneModule : MonoBehaviour
 						{
 							child.gameObject.SetActive(true);
 							child.transform.SetParent(GameObject.Find(Commands[1]).GetComponent<StudentScript>().Head, worldPositionStays: false);
-							child.gameObject.layer = mPoseMode.Turtle.Yandere.Character.layer;
+							child.gameObject.layer = mPoseMode.PauseScreen.Yandere.Character.layer;
 							child.gameObject.AddComponent<OutlineScript>();
 						}
 					}
@@ -780,7 +780,7 @@ public class kg_CutsceneModule : MonoBehaviour
 				}
 				case "DoStudHair2":
 				{
-					GameObject[] hairstyles = mPoseMode.Turtle.Yandere.Hairstyles;
+					GameObject[] hairstyles = mPoseMode.PauseScreen.Yandere.Hairstyles;
 					for (int i = 0; i < hairstyles.Length; i++)
 					{
 						GameObject hairstyle = hairstyles[i];
@@ -790,7 +790,7 @@ public class kg_CutsceneModule : MonoBehaviour
 							{
 								hairstyle.SetActive(true);
 								hairstyle.transform.SetParent(GameObject.Find(Commands[1]).GetComponent<StudentScript>().Head, worldPositionStays: false);
-								hairstyle.gameObject.layer = mPoseMode.Turtle.Yandere.Character.layer;
+								hairstyle.gameObject.layer = mPoseMode.PauseScreen.Yandere.Character.layer;
 								break;
 							}
 						}
@@ -803,7 +803,7 @@ public class kg_CutsceneModule : MonoBehaviour
 				case "DoStudHair3":
 					EditObject = GameObject.Find(Commands[1]);
 					EditObject.transform.SetParent(GameObject.Find(Commands[2]).GetComponent<StudentScript>().Head, worldPositionStays: false);
-					EditObject.gameObject.layer = mPoseMode.Turtle.Yandere.Character.layer;
+					EditObject.gameObject.layer = mPoseMode.PauseScreen.Yandere.Character.layer;
 					break;
 				case "PrepDels":
 					UnityEngine.Object.FindObjectOfType<DelinquentManagerScript>().Delinquents.active = true;
@@ -812,8 +812,8 @@ public class kg_CutsceneModule : MonoBehaviour
 					UnityEngine.Object.FindObjectOfType<DelinquentManagerScript>().Delinquents.transform.position = new Vector3(0f, -50f, 0f);
 					break;
 				case "DeliYanHair":
-					GameObject.Find(Commands[1]).transform.SetParent(mPoseMode.Turtle.Yandere.Head, worldPositionStays: false);
-					GameObject.Find(Commands[1]).layer = mPoseMode.Turtle.Yandere.Character.layer;
+					GameObject.Find(Commands[1]).transform.SetParent(mPoseMode.PauseScreen.Yandere.Head, worldPositionStays: false);
+					GameObject.Find(Commands[1]).layer = mPoseMode.PauseScreen.Yandere.Character.layer;
 					break;
 				case "DeliStudHair":
 					GameObject.Find(Commands[1]).transform.SetParent(GameObject.Find(Commands[2]).GetComponent<StudentScript>().Head, worldPositionStays: false);
@@ -825,13 +825,13 @@ public class kg_CutsceneModule : MonoBehaviour
 					GameObject.Find(Commands[1]).GetComponent<SkinnedMeshRenderer>().material.mainTexture = _tex;
 					break;
 				case "DoStudAccessory":
-					mPoseMode.Turtle.Yandere.ClubAccessories[Convert.ToInt32(Commands[2])].active = Convert.ToBoolean(Commands[3]);
-					mPoseMode.Turtle.Yandere.ClubAccessories[Convert.ToInt32(Commands[2])].transform.SetParent(GameObject.Find(Commands[1]).GetComponent<StudentScript>().Head, worldPositionStays: false);
-					mPoseMode.Turtle.Yandere.ClubAccessories[Convert.ToInt32(Commands[2])].gameObject.layer = mPoseMode.Turtle.Yandere.Character.layer;
+					mPoseMode.PauseScreen.Yandere.ClubAccessories[Convert.ToInt32(Commands[2])].active = Convert.ToBoolean(Commands[3]);
+					mPoseMode.PauseScreen.Yandere.ClubAccessories[Convert.ToInt32(Commands[2])].transform.SetParent(GameObject.Find(Commands[1]).GetComponent<StudentScript>().Head, worldPositionStays: false);
+					mPoseMode.PauseScreen.Yandere.ClubAccessories[Convert.ToInt32(Commands[2])].gameObject.layer = mPoseMode.PauseScreen.Yandere.Character.layer;
 					break;
 				case "FlyCamera":
-					mPoseMode.Turtle.Yandere.CinematicCamera.transform.position = mPoseMode.Turtle.Yandere.RPGCamera.transform.position;
-					mPoseMode.Turtle.Yandere.CinematicCamera.active = Convert.ToBoolean(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.CinematicCamera.transform.position = mPoseMode.PauseScreen.Yandere.RPGCamera.transform.position;
+					mPoseMode.PauseScreen.Yandere.CinematicCamera.active = Convert.ToBoolean(Commands[1]);
 					mPoseMode.FreeCam = Convert.ToBoolean(Commands[1]);
 					break;
 				case "ScreenShot":
@@ -985,7 +985,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					}
 					try
 					{
-						StudentScript[] teachers = mPoseMode.Turtle.StudentManager.Teachers;
+						StudentScript[] teachers = mPoseMode.PauseScreen.StudentManager.Teachers;
 						foreach (StudentScript teacher in teachers)
 						{
 							try
@@ -1005,7 +1005,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					}
 					try
 					{
-						foreach (AnimationState state in mPoseMode.Turtle.Yandere.CharacterAnimation)
+						foreach (AnimationState state in mPoseMode.PauseScreen.Yandere.CharacterAnimation)
 						{
 							GameObject.Find(Commands[1]).GetComponent<StudentScript>().CharacterAnimation.AddClip(state.clip, state.name);
 						}
@@ -1065,7 +1065,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					}
 					try
 					{
-						foreach (AnimationState state in mPoseMode.Turtle.StudentManager.Students[0].Character.GetComponent<Animation>())
+						foreach (AnimationState state in mPoseMode.PauseScreen.StudentManager.Students[0].Character.GetComponent<Animation>())
 						{
 							GameObject.Find(Commands[1]).GetComponent<StudentScript>().CharacterAnimation.AddClip(state.clip, state.name);
 						}
@@ -1333,10 +1333,10 @@ public class kg_CutsceneModule : MonoBehaviour
 				}
 				case "PhoneIconEnabled":
 				{
-					Color iconColor = mPoseMode.Turtle.Yandere.PauseScreen.PhoneIcons[Convert.ToInt32(Commands[1])].color;
+					Color iconColor = mPoseMode.PauseScreen.Yandere.PauseScreen.PhoneIcons[Convert.ToInt32(Commands[1])].color;
 					iconColor.a = 0.5f;
-					mPoseMode.Turtle.Yandere.PauseScreen.PhoneIcons[Convert.ToInt32(Commands[1])].color = iconColor;
-					mPoseMode.Turtle.Yandere.PauseScreen.UpdateSelection();
+					mPoseMode.PauseScreen.Yandere.PauseScreen.PhoneIcons[Convert.ToInt32(Commands[1])].color = iconColor;
+					mPoseMode.PauseScreen.Yandere.PauseScreen.UpdateSelection();
 					break;
 				}
 				case "PlayerPrefString":
@@ -1410,11 +1410,11 @@ public class kg_CutsceneModule : MonoBehaviour
 				}
 				case "ListHairs":
 				{
-					for (int i = 0; i < mPoseMode.Turtle.Yandere.Hairstyles.Length; i++)
+					for (int i = 0; i < mPoseMode.PauseScreen.Yandere.Hairstyles.Length; i++)
 					{
 						try
 						{
-							File.AppendAllText(Application.streamingAssetsPath + "/hairs.txt", mPoseMode.Turtle.Yandere.Hairstyles[i].name + "\r\n");
+							File.AppendAllText(Application.streamingAssetsPath + "/hairs.txt", mPoseMode.PauseScreen.Yandere.Hairstyles[i].name + "\r\n");
 						}
 						catch
 						{
@@ -1424,13 +1424,13 @@ public class kg_CutsceneModule : MonoBehaviour
 				}
 				case "HairFromYanTo":
 				{
-					for (int i = 0; i < mPoseMode.Turtle.Yandere.Hairstyles.Length; i++)
+					for (int i = 0; i < mPoseMode.PauseScreen.Yandere.Hairstyles.Length; i++)
 					{
 						try
 						{
-							if (mPoseMode.Turtle.Yandere.Hairstyles[i].name == Commands[2])
+							if (mPoseMode.PauseScreen.Yandere.Hairstyles[i].name == Commands[2])
 							{
-								GameObject hair = UnityEngine.Object.Instantiate(mPoseMode.Turtle.Yandere.Hairstyles[i]);
+								GameObject hair = UnityEngine.Object.Instantiate(mPoseMode.PauseScreen.Yandere.Hairstyles[i]);
 								hair.active = true;
 								hair.transform.SetParent(GameObject.Find(Commands[1]).GetComponent<StudentScript>().Head, worldPositionStays: false);
 								break;
@@ -1444,13 +1444,13 @@ public class kg_CutsceneModule : MonoBehaviour
 				}
 				case "HairFromYanTo2":
 				{
-					for (int i = 0; i < mPoseMode.Turtle.Yandere.Hairstyles.Length; i++)
+					for (int i = 0; i < mPoseMode.PauseScreen.Yandere.Hairstyles.Length; i++)
 					{
 						try
 						{
-							if (mPoseMode.Turtle.Yandere.Hairstyles[i].name == Commands[2])
+							if (mPoseMode.PauseScreen.Yandere.Hairstyles[i].name == Commands[2])
 							{
-								GameObject hair = UnityEngine.Object.Instantiate(mPoseMode.Turtle.Yandere.Hairstyles[i]);
+								GameObject hair = UnityEngine.Object.Instantiate(mPoseMode.PauseScreen.Yandere.Hairstyles[i]);
 								hair.active = true;
 								hair.name = Commands[3];
 								hair.transform.SetParent(GameObject.Find(Commands[1]).GetComponent<StudentScript>().Head, worldPositionStays: false);
@@ -1476,8 +1476,8 @@ public class kg_CutsceneModule : MonoBehaviour
 							{
 								GameObject hair = UnityEngine.Object.Instantiate(child.gameObject);
 								hair.active = true;
-								hair.transform.SetParent(mPoseMode.Turtle.Yandere.Head, worldPositionStays: false);
-								hair.layer = mPoseMode.Turtle.Yandere.gameObject.layer;
+								hair.transform.SetParent(mPoseMode.PauseScreen.Yandere.Head, worldPositionStays: false);
+								hair.layer = mPoseMode.PauseScreen.Yandere.gameObject.layer;
 								found = true;
 								break;
 							}
@@ -1498,8 +1498,8 @@ public class kg_CutsceneModule : MonoBehaviour
 								{
 									GameObject hair = UnityEngine.Object.Instantiate(child.gameObject);
 									hair.active = true;
-									hair.transform.SetParent(mPoseMode.Turtle.Yandere.Head, worldPositionStays: false);
-									hair.layer = mPoseMode.Turtle.Yandere.gameObject.layer;
+									hair.transform.SetParent(mPoseMode.PauseScreen.Yandere.Head, worldPositionStays: false);
+									hair.layer = mPoseMode.PauseScreen.Yandere.gameObject.layer;
 									break;
 								}
 							}
@@ -1525,8 +1525,8 @@ public class kg_CutsceneModule : MonoBehaviour
 								hair.SetActive(true);
 								hair.name = Commands[2];
 								mPoseMode.EditObjectRef[0] = hair;
-								hair.transform.SetParent(mPoseMode.Turtle.Yandere.Head, worldPositionStays: false);
-								hair.layer = mPoseMode.Turtle.Yandere.gameObject.layer;
+								hair.transform.SetParent(mPoseMode.PauseScreen.Yandere.Head, worldPositionStays: false);
+								hair.layer = mPoseMode.PauseScreen.Yandere.gameObject.layer;
 								found = true;
 								break;
 							}
@@ -1549,8 +1549,8 @@ public class kg_CutsceneModule : MonoBehaviour
 									hair.SetActive(true);
 									hair.name = Commands[2];
 									mPoseMode.EditObjectRef[0] = hair;
-									hair.transform.SetParent(mPoseMode.Turtle.Yandere.Head, worldPositionStays: false);
-									hair.layer = mPoseMode.Turtle.Yandere.gameObject.layer;
+									hair.transform.SetParent(mPoseMode.PauseScreen.Yandere.Head, worldPositionStays: false);
+									hair.layer = mPoseMode.PauseScreen.Yandere.gameObject.layer;
 									break;
 								}
 							}
@@ -1582,7 +1582,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					break;
 				case "FirstPerson":
 					UnityEngine.Object.FindObjectOfType<RPG_Camera>().enabled = false;
-					Camera.main.transform.SetParent(mPoseMode.Turtle.Yandere.Head, worldPositionStays: false);
+					Camera.main.transform.SetParent(mPoseMode.PauseScreen.Yandere.Head, worldPositionStays: false);
 					Camera.main.transform.localPosition = new Vector3(0f, 0f, 0.15f);
 					Camera.main.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
 					Camera.main.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
@@ -1620,7 +1620,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					break;
 				case "Key":
 				{
-					kg_Key key = mPoseMode.Turtle.Yandere.gameObject.AddComponent<kg_Key>();
+					kg_Key key = mPoseMode.PauseScreen.Yandere.gameObject.AddComponent<kg_Key>();
 					key.Key = Commands[1].ToLower();
 					key.Cutscene = Commands[2];
 					key.Once = Convert.ToBoolean(Commands[3]);
@@ -1637,7 +1637,7 @@ public class kg_CutsceneModule : MonoBehaviour
 				case "DisplayImage":
 					if (Application.loadedLevelName == "SchoolScene")
 					{
-						mPoseMode.Turtle.Yandere.gameObject.AddComponent<kg_GuiImage>().DisplayImage(Commands[1], new Rect(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]), ReadFloat(Commands[5])), Commands[6]);
+						mPoseMode.PauseScreen.Yandere.gameObject.AddComponent<kg_GuiImage>().DisplayImage(Commands[1], new Rect(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]), ReadFloat(Commands[5])), Commands[6]);
 					}
 					else
 					{
@@ -1650,7 +1650,7 @@ public class kg_CutsceneModule : MonoBehaviour
 				case "DisplayImageFromSize":
 					if (Application.loadedLevelName == "SchoolScene")
 					{
-						mPoseMode.Turtle.Yandere.gameObject.AddComponent<kg_GuiImage>().DisplayImage(Commands[1], ImageRect, Commands[2]);
+						mPoseMode.PauseScreen.Yandere.gameObject.AddComponent<kg_GuiImage>().DisplayImage(Commands[1], ImageRect, Commands[2]);
 					}
 					else
 					{
@@ -1692,7 +1692,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					Time.timeScale = ReadFloat(Commands[1]);
 					break;
 				case "AtTimeStartEvent":
-					mPoseMode.Turtle.Yandere.gameObject.AddComponent<kg_CustomEvent>().StartEvent(ReadFloat(Commands[1]), Commands[2]);
+					mPoseMode.PauseScreen.Yandere.gameObject.AddComponent<kg_CustomEvent>().StartEvent(ReadFloat(Commands[1]), Commands[2]);
 					break;
 				case "IgnoreCol":
 				{
@@ -1718,7 +1718,7 @@ public class kg_CutsceneModule : MonoBehaviour
 				case "LoadLevel":
 					if (Commands[1] == "Final")
 					{
-						mPoseMode.Turtle.Yandere.gameObject.AddComponent<kg_>().StartUp();
+						mPoseMode.PauseScreen.Yandere.gameObject.AddComponent<kg_>().StartUp();
 					}
 					else
 					{
@@ -1747,7 +1747,7 @@ public class kg_CutsceneModule : MonoBehaviour
 						DoorScript door = doors[i];
 						if (!(ReadFloat(door.transform.position.x.ToString("0.000")) != ReadFloat(Commands[1]) || ReadFloat(door.transform.position.y.ToString("0.000")) != ReadFloat(Commands[2]) || ReadFloat(door.transform.position.z.ToString("0.000")) != ReadFloat(Commands[3])))
 						{
-							door.Student = mPoseMode.Turtle.StudentManager.Students[1];
+							door.Student = mPoseMode.PauseScreen.StudentManager.Students[1];
 							door.OpenDoor();
 						}
 					}
@@ -1757,7 +1757,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					UnityEngine.Object.Destroy(UnityEngine.Object.FindObjectOfType<DebugMenuScript>());
 					break;
 				case "RemoveEastereggMenu":
-					UnityEngine.Object.Destroy(mPoseMode.Turtle.Yandere.EasterEggMenu);
+					UnityEngine.Object.Destroy(mPoseMode.PauseScreen.Yandere.EasterEggMenu);
 					break;
 				case "EnablePoseModMenu":
 					mPoseMode.PoseMenuEnabled = Convert.ToBoolean(Commands[1]);
@@ -1769,16 +1769,16 @@ public class kg_CutsceneModule : MonoBehaviour
 					break;
 				}
 				case "Grayscale.desaturation":
-					mPoseMode.Turtle.Yandere.SelectGrayscale.desaturation = Convert.ToSingle(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.SelectGrayscale.desaturation = Convert.ToSingle(Commands[1]);
 					break;
 				case "Grayscale.tolerance":
-					mPoseMode.Turtle.Yandere.SelectGrayscale.tolerance = Convert.ToSingle(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.SelectGrayscale.tolerance = Convert.ToSingle(Commands[1]);
 					break;
 				case "Grayscale.sensitivity":
-					mPoseMode.Turtle.Yandere.SelectGrayscale.sensitivity = Convert.ToSingle(Commands[1]);
+					mPoseMode.PauseScreen.Yandere.SelectGrayscale.sensitivity = Convert.ToSingle(Commands[1]);
 					break;
 				case "Grayscale.filterColor":
-					mPoseMode.Turtle.Yandere.SelectGrayscale.filterColor = new Color(Convert.ToSingle(Commands[1]), Convert.ToSingle(Commands[2]), Convert.ToSingle(Commands[3]), Convert.ToSingle(Commands[4]));
+					mPoseMode.PauseScreen.Yandere.SelectGrayscale.filterColor = new Color(Convert.ToSingle(Commands[1]), Convert.ToSingle(Commands[2]), Convert.ToSingle(Commands[3]), Convert.ToSingle(Commands[4]));
 					break;
 				case "Camera.blur":
 					Camera.main.GetComponents<Vignetting>()[2].blur = Convert.ToSingle(Commands[1]);
@@ -1802,7 +1802,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					}
 					else
 					{
-						RenderSettings.skybox = mPoseMode.Turtle.Yandere.SlenderSkybox;
+						RenderSettings.skybox = mPoseMode.PauseScreen.Yandere.SlenderSkybox;
 						Camera.main.GetComponents<Vignetting>()[2].blur = 0f;
 						Camera.main.GetComponents<Vignetting>()[2].chromaticAberration = 0f;
 						Camera.main.GetComponents<Vignetting>()[2].intensity = 0f;
@@ -1810,7 +1810,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					}
 					break;
 				case "RainySky":
-					RenderSettings.skybox = mPoseMode.Turtle.Yandere.SlenderSkybox;
+					RenderSettings.skybox = mPoseMode.PauseScreen.Yandere.SlenderSkybox;
 					break;
 				case "PlaySound":
 					mPoseMode.PlaySound(Commands[1], GameObject.Find(Commands[2]).transform.position);
@@ -1950,7 +1950,7 @@ public class kg_CutsceneModule : MonoBehaviour
 				case "if":
 					if (Commands[1] == "YanIdle")
 					{
-						if (mPoseMode.Turtle.Yandere.CharacterAnimation.IsPlaying(mPoseMode.Turtle.Yandere.IdleAnim))
+						if (mPoseMode.PauseScreen.Yandere.CharacterAnimation.IsPlaying(mPoseMode.PauseScreen.Yandere.IdleAnim))
 						{
 							CurrentCommand++;
 						}
@@ -1964,21 +1964,21 @@ public class kg_CutsceneModule : MonoBehaviour
 					}
 					else if (Commands[1] == "Sanity")
 					{
-						if (mPoseMode.Turtle.Yandere.Sanity > ReadFloat(Commands[2]))
+						if (mPoseMode.PauseScreen.Yandere.Sanity > ReadFloat(Commands[2]))
 						{
 							CurrentCommand++;
 						}
 					}
 					else if (Commands[1] == "YanNearPoint")
 					{
-						if (Vector3.Distance(mPoseMode.Turtle.Yandere.transform.position, new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]))) < ReadFloat(Commands[5]))
+						if (Vector3.Distance(mPoseMode.PauseScreen.Yandere.transform.position, new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]))) < ReadFloat(Commands[5]))
 						{
 							CurrentCommand++;
 						}
 					}
 					else if (Commands[1] == "YanNearEditObject")
 					{
-						if (Vector3.Distance(mPoseMode.Turtle.Yandere.transform.position, EditObject.transform.position) < ReadFloat(Commands[2]))
+						if (Vector3.Distance(mPoseMode.PauseScreen.Yandere.transform.position, EditObject.transform.position) < ReadFloat(Commands[2]))
 						{
 							CurrentCommand++;
 						}
@@ -2048,7 +2048,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					}
 					else if (Commands[1] == "Time")
 					{
-						if (mPoseMode.Turtle.Yandere.Police.Clock.HourTime >= ReadFloat(Commands[2]) && mPoseMode.Turtle.Yandere.Police.Clock.HourTime <= ReadFloat(Commands[3]))
+						if (mPoseMode.PauseScreen.Yandere.Police.Clock.HourTime >= ReadFloat(Commands[2]) && mPoseMode.PauseScreen.Yandere.Police.Clock.HourTime <= ReadFloat(Commands[3]))
 						{
 							CurrentCommand++;
 						}

@@ -12,32 +12,32 @@ public class kg_HighLightBugScript : MonoBehaviour
 	void Update()
 	{
 		if( !PoseMode ) return;
-		if( !PoseMode.Turtle ) return;
-		PoseMode.Turtle.Yandere.Egg = false;
-		if( PoseMode.Turtle.Show && PoseMode.PoseMode )
+		if( !PoseMode.PauseScreen ) return;
+		PoseMode.PauseScreen.Yandere.Egg = false;
+		if( PoseMode.PauseScreen.Show && PoseMode.PoseMode )
 		{
-			if( PoseMode.Turtle.InputManager.TappedUp )
+			if( PoseMode.PauseScreen.InputManager.TappedUp )
 			{
 				PoseMode.Selected = PoseMode.Selected - 1;
 				if( PoseMode.Selected == 7 ){ PoseMode.Selected = 6; }
 				if( PoseMode.Menu == 1 || PoseMode.Menu == 2 ){ if( PoseMode.Selected == 2 ){ PoseMode.Selected = 1; } }
 				PoseMode.UpdateHighlight();
 			}
-			if( PoseMode.Turtle.InputManager.TappedDown )
+			if( PoseMode.PauseScreen.InputManager.TappedDown )
 			{
 				PoseMode.Selected++;;
 				if( PoseMode.Selected == 7 ){ PoseMode.Selected = 8; }
 				if( PoseMode.Menu == 1 || PoseMode.Menu == 2 ){ if( PoseMode.Selected == 2 ){ PoseMode.Selected = 3; } }
 				PoseMode.UpdateHighlight();
 			}
-			PoseMode.Turtle.Selected = 0;
+			PoseMode.PauseScreen.Selected = 0;
 		}
 	}
 }
 
 public class kg_PoseMod : MonoBehaviour
 {
-	public PauseScreenScript Turtle;
+	public PauseScreenScript PauseScreen;
 	public YandereScript Yan;
 	public GameObject YandereChan;
 	public bool PoseMode;
@@ -64,7 +64,7 @@ public class kg_PoseMod : MonoBehaviour
 
 	public void Start()
 	{
-		Turtle = UnityEngine.Object.FindObjectOfType<PauseScreenScript>();
+		PauseScreen = UnityEngine.Object.FindObjectOfType<PauseScreenScript>();
 		Yan = UnityEngine.Object.FindObjectOfType<YandereScript>();
 		if( Yan ){ YandereChan = Yan.gameObject; }
 		if( !Cutscene )
@@ -130,7 +130,7 @@ public class kg_PoseMod : MonoBehaviour
 
 	void OnGUI()
 	{
-		if( PoseMode && Turtle && Turtle.Show ){ GUI.Label(Highlight, ">"); }
+		if( PoseMode && PauseScreen && PauseScreen.Show ){ GUI.Label(Highlight, ">"); }
 		if( !string.IsNullOrEmpty(erroemsg) )
 		{
 			GUI.color = Color.red;
@@ -286,14 +286,14 @@ public class kg_PoseMod : MonoBehaviour
 
 	public void SpawnSpecial( string name )
 	{
-		GameObject special = UnityEngine.Object.Instantiate(Turtle.StudentManager.StudentChan, YandereChan.transform.position, YandereChan.transform.rotation);
+		GameObject special = UnityEngine.Object.Instantiate(PauseScreen.StudentManager.StudentChan, YandereChan.transform.position, YandereChan.transform.rotation);
 		special.name = name;
 		special.SetActive(true);
 	}
 
 	public void PlayAsYandereKun()
 	{
-		SkinnedMeshRenderer kun = Turtle.StudentManager.StudentKun.GetComponentInChildren<SkinnedMeshRenderer>(true);
+		SkinnedMeshRenderer kun = PauseScreen.StudentManager.StudentKun.GetComponentInChildren<SkinnedMeshRenderer>(true);
 		Yan.MyRenderer.sharedMesh = kun.sharedMesh;
 		Yan.MyRenderer.materials = kun.materials;
 	}

@@ -22,11 +22,11 @@ public class LevelTests
 	public void RestartDayLoadsTheLevelAgainAndTheModBindsToIt()
 	{
 		Game.Start("OneFrame:true", "if:ppInt:loads:1", "RestartDay", "PlayerPrefInt:loads:1", "DecSanity:10");
-		PauseScreenScript before = Game.Mod.Turtle;
+		PauseScreenScript before = Game.Mod.PauseScreen;
 		Game.Frames(1);
 		Assert.True(Game.Mod.LevelRestarted);
 		Assert.True(before == null);
-		Assert.Same(Object.FindObjectOfType<PauseScreenScript>(), Game.Mod.Turtle);
+		Assert.Same(Object.FindObjectOfType<PauseScreenScript>(), Game.Mod.PauseScreen);
 		Assert.Equal(100f, Game.Mod.Yan.Sanity);
 		Game.Frames(1);
 		Assert.Equal(90f, Game.Mod.Yan.Sanity);

@@ -7,7 +7,7 @@ public class StartTests
 	public void HookAndYanStartBindTheModAndRunTheLevelCutscene()
 	{
 		Game.Start("Sanity:42", "SubtitleText:Hello");
-		Assert.Same(Object.FindObjectOfType<PauseScreenScript>(), Game.Mod.Turtle);
+		Assert.Same(Object.FindObjectOfType<PauseScreenScript>(), Game.Mod.PauseScreen);
 		Assert.Same(GameObject.Find("YandereChan"), Game.Mod.YandereChan);
 		Game.Frames(2);
 		Assert.Equal(42f, Game.Mod.Yan.Sanity);

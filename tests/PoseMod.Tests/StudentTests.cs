@@ -25,7 +25,7 @@ public class StudentTests
 		Assert.True(saki.Cosmetic.FemaleAccessories[1].activeSelf);
 		Assert.True(Game.Get<StudentScript>("Sensei").Dead);
 		Assert.True(taro.WitnessedMurder && taro.Alarmed && taro.WitnessCamera.Show);
-		Assert.Equal("Mei", Game.Mod.Turtle.StudentManager.Students[5].name);
+		Assert.Equal("Mei", Game.Mod.PauseScreen.StudentManager.Students[5].name);
 		Assert.NotNull(GameObject.Find("Special"));
 		Assert.True(File.Exists(Game.File("Kokona.png")) && Camera.main.transform.position == kokona.Head.position + new Vector3(0f, 0f, 0.5f));
 	}
