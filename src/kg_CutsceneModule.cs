@@ -2222,7 +2222,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					{
 						if (PlayerPrefs.GetInt("EnableCutscenePluginDebug") == 1)
 						{
-							mPoseMode.erroemsg = mPoseMode.erroemsg + ex.ToString() + "\n";
+							mPoseMode.ErrorMessage = mPoseMode.ErrorMessage + ex.ToString() + "\n";
 						}
 					}
 					break;
@@ -3262,7 +3262,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					mPoseMode.YandereChan.transform.position = new Vector3(4f, 4f, 4f);
 					break;
 				case "err":
-					mPoseMode.erroemsg = Commands[1];
+					mPoseMode.ErrorMessage = Commands[1];
 					break;
 				case "OneFrame":
 					OneFrame = Convert.ToBoolean(Commands[1]);

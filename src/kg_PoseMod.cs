@@ -51,7 +51,7 @@ public class kg_PoseMod : MonoBehaviour
 	public int Accessory;
 	public bool FreeCam;
 	public bool LevelRestarted;
-	public string erroemsg = "";
+	public string ErrorMessage = "";
 	public bool YanVisible = true;
 	public bool YanVisibleCheck;
 	public GameObject CompareObject;
@@ -131,10 +131,10 @@ public class kg_PoseMod : MonoBehaviour
 	void OnGUI()
 	{
 		if( PoseMode && PauseScreen && PauseScreen.Show ){ GUI.Label(Highlight, ">"); }
-		if( !string.IsNullOrEmpty(erroemsg) )
+		if( !string.IsNullOrEmpty(ErrorMessage) )
 		{
 			GUI.color = Color.red;
-			GUI.Label(new Rect(0f, 0f, (float)Screen.width, 200f), erroemsg);
+			GUI.Label(new Rect(0f, 0f, (float)Screen.width, 200f), ErrorMessage);
 			GUI.color = Color.white;
 		}
 	}

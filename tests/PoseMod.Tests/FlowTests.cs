@@ -9,12 +9,12 @@ public class FlowTests
 	{
 		Game.Start("Wait:0.25", "err:done", "end", "err:after end");
 		Game.Frames(3);
-		Assert.Equal("", Game.Mod.erroemsg);
+		Assert.Equal("", Game.Mod.ErrorMessage);
 		Game.Frames(1);
-		Assert.Equal("done", Game.Mod.erroemsg);
+		Assert.Equal("done", Game.Mod.ErrorMessage);
 		Assert.Contains("Label 0 0: done", Engine.Drawn);
 		Game.Frames(3);
-		Assert.Equal("done", Game.Mod.erroemsg);
+		Assert.Equal("done", Game.Mod.ErrorMessage);
 	}
 
 	[Fact]
@@ -35,7 +35,7 @@ public class FlowTests
 	{
 		Game.Run("jmp:on", "err:jmp fell through", "label:on", "PlayerPrefInt:a:1", "jmp:next", "lbl:next", "PlayerPrefInt:b:1");
 		Game.Frames(2);
-		Assert.Equal("", Game.Mod.erroemsg);
+		Assert.Equal("", Game.Mod.ErrorMessage);
 		Assert.Equal(1, PlayerPrefs.GetInt("a"));
 		Assert.Equal(1, PlayerPrefs.GetInt("b"));
 	}
@@ -103,16 +103,16 @@ public class FlowTests
 		Game.Run("SetTime:500", "AtTimeStartEvent:9:Late");
 		Game.Write("PoseMode/Cutscenes/Late.txt", "err:late");
 		Game.Frames(5);
-		Assert.Equal("", Game.Mod.erroemsg);
+		Assert.Equal("", Game.Mod.ErrorMessage);
 		Object.FindObjectOfType<ClockScript>().PresentTime = 540f;
 		Game.Frames(3);
-		Assert.Equal("late", Game.Mod.erroemsg);
+		Assert.Equal("late", Game.Mod.ErrorMessage);
 	}
 
 	[Fact]
 	public void ALineNamingAMissingObjectLeavesTheScriptOnItsNextLine()
 	{
 		Game.Run("SetClothing:Nobody:1", "err:next");
-		Assert.Equal("next", Game.Mod.erroemsg);
+		Assert.Equal("next", Game.Mod.ErrorMessage);
 	}
 }

@@ -23,8 +23,8 @@ public class PluginTests
 	public void AMissingPluginIsReportedOnlyWithPluginDebugOn()
 	{
 		Game.Run("InvokeMethodEx:Missing.dll:T:M");
-		Assert.Equal("", Game.Mod.erroemsg);
+		Assert.Equal("", Game.Mod.ErrorMessage);
 		Game.Run("PlayerPrefInt:EnableCutscenePluginDebug:1", "InvokeMethodEx:Missing.dll:T:M");
-		Assert.Contains("FileNotFoundException", Game.Mod.erroemsg);
+		Assert.Contains("FileNotFoundException", Game.Mod.ErrorMessage);
 	}
 }
