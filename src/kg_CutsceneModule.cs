@@ -21,7 +21,7 @@ public class kg_CutsceneModule : MonoBehaviour
 
 	private uint CurrentCommand;
 
-	private uint x;
+	private uint PoseLinesLoaded;
 
 	private GameObject EditObject;
 
@@ -33,7 +33,7 @@ public class kg_CutsceneModule : MonoBehaviour
 
 	private GameObject AssetsObj;
 
-	private WWW wWW;
+	private WWW www;
 
 	private AudioSource audioSource;
 
@@ -55,7 +55,7 @@ public class kg_CutsceneModule : MonoBehaviour
 	{
 		FileLines = File.ReadAllLines(CutsceneToload);
 		CutsceneStarted = true;
-		CurrentCommand = (x = 0u);
+		CurrentCommand = (PoseLinesLoaded = 0u);
 		Timer = 0f;
 		OneFrame = false;
 		base.enabled = true;
@@ -1199,11 +1199,11 @@ public class kg_CutsceneModule : MonoBehaviour
 				case "RefLoadPose":
 				{
 					mPoseMode.EditObjectRef[0] = GameObject.Find(Commands[1]);
-					x = 0u;
+					PoseLinesLoaded = 0u;
 					foreach (string line in File.ReadAllLines(Application.streamingAssetsPath + "/PoseMode/Poses/" + Commands[2] + ".txt"))
 					{
 						mPoseMode.LoadTransform(line, mPoseMode.FindBone(mPoseMode.EditObjectRef[0], line.Split('/')[0]), mPoseMode.GUITransform);
-						x++;
+						PoseLinesLoaded++;
 					}
 					break;
 				}
@@ -1832,15 +1832,15 @@ public class kg_CutsceneModule : MonoBehaviour
 					}
 					break;
 				case "OpenWWW":
-					wWW = new WWW("file:///" + Application.streamingAssetsPath + "/" + Commands[1]);
+					www = new WWW("file:///" + Application.streamingAssetsPath + "/" + Commands[1]);
 					break;
 				case "WaitForWWW.MMM":
-					while (!wWW.isDone)
+					while (!www.isDone)
 					{
 					}
 					break;
 				case "DisposeWWW":
-					wWW.Dispose();
+					www.Dispose();
 					break;
 				case "AddToThing.AudioSource":
 					audioSource = GameObject.Find(Commands[1]).AddComponent<AudioSource>();
@@ -1858,7 +1858,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					audioSource.time = ReadFloat(Commands[1]);
 					break;
 				case "AudioSource.clip.ToWWW":
-					audioSource.clip = wWW.GetAudioClip();
+					audioSource.clip = www.GetAudioClip();
 					break;
 				case "AudioSource.Play":
 					audioSource.Play();
