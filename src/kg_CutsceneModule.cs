@@ -866,7 +866,7 @@ public class kg_CutsceneModule : MonoBehaviour
 						Transform bone = children[i];
 						try
 						{
-							if (!(bone.name == Commands[2]))
+							if (bone.name != Commands[2])
 							{
 								continue;
 							}
@@ -902,7 +902,7 @@ public class kg_CutsceneModule : MonoBehaviour
 						Transform bone = children[i];
 						try
 						{
-							if (!(bone.name == Commands[2]))
+							if (bone.name != Commands[2])
 							{
 								continue;
 							}
@@ -938,7 +938,7 @@ public class kg_CutsceneModule : MonoBehaviour
 						Transform bone = children[i];
 						try
 						{
-							if (!(bone.name == Commands[2]))
+							if (bone.name != Commands[2])
 							{
 								continue;
 							}
@@ -1286,7 +1286,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					{
 						try
 						{
-							if (!(child.gameObject.name == Commands[2]))
+							if (child.gameObject.name != Commands[2])
 							{
 								continue;
 							}
@@ -1353,27 +1353,24 @@ public class kg_CutsceneModule : MonoBehaviour
 					break;
 				case "Duplicate":
 				{
-					GameObject duplicate;
-					duplicate = UnityEngine.Object.Instantiate(GameObject.Find(Commands[1]));
+					GameObject duplicate = UnityEngine.Object.Instantiate(GameObject.Find(Commands[1]));
 					duplicate.name = Commands[2];
 					break;
 				}
 				case "Duplicate2":
 				{
-					GameObject duplicate;
-					duplicate = UnityEngine.Object.Instantiate(GameObject.Find(Commands[1]), new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])), new Quaternion(ReadFloat(Commands[5]), ReadFloat(Commands[6]), ReadFloat(Commands[7]), ReadFloat(Commands[8])));
+					GameObject duplicate = UnityEngine.Object.Instantiate(GameObject.Find(Commands[1]), new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])), new Quaternion(ReadFloat(Commands[5]), ReadFloat(Commands[6]), ReadFloat(Commands[7]), ReadFloat(Commands[8])));
 					duplicate.name = Commands[9];
 					break;
 				}
 				case "DuplicateChild":
 				{
-					GameObject duplicate;
 					Transform[] children = GameObject.Find(Commands[1]).GetComponentsInChildren<Transform>(true);
 					foreach (Transform child in children)
 					{
 						if (child.gameObject.name == Commands[2])
 						{
-							duplicate = UnityEngine.Object.Instantiate(child.gameObject);
+							GameObject duplicate = UnityEngine.Object.Instantiate(child.gameObject);
 							duplicate.name = Commands[3];
 							break;
 						}
@@ -2215,8 +2212,7 @@ public class kg_CutsceneModule : MonoBehaviour
 					try
 					{
 						Type type = Assembly.LoadFile(Application.streamingAssetsPath + "/PoseMode/Plugins/" + Commands[1]).GetType(Commands[2]);
-						string name = Commands[3];
-						type.InvokeMember(name, BindingFlags.InvokeMethod, null, null, new object[1] { FileLines[CurrentCommand] });
+						type.InvokeMember(Commands[3], BindingFlags.InvokeMethod, null, null, new object[] { FileLines[CurrentCommand] });
 					}
 					catch (Exception ex)
 					{

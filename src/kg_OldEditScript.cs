@@ -18,7 +18,7 @@ public class kg_OldEditScript : MonoBehaviour
 		pos = PoseMode.EditObjectRef[0].transform.position;
 		rot = PoseMode.EditObjectRef[0].transform.rotation;
 		try{PoseMode.EditObjectRef[0].GetComponent<Animation>().Stop();}catch{}
-		try{Animation [] kgAnims = PoseMode.EditObjectRef[0].GetComponents<Animation>() as Animation[];for(int i=0;i<kgAnims.Length;i++){ Animation anim = kgAnims[i]; try{ anim.Stop(); }catch{} }}catch{}
+		try{Animation [] kgAnims = PoseMode.EditObjectRef[0].GetComponents<Animation>();for(int i=0;i<kgAnims.Length;i++){ try{ kgAnims[i].Stop(); }catch{} }}catch{}
 		try{PoseMode.EditObjectRef[0].GetComponent<PickUpScript>().MyCollider = null;}catch{}
 	}
 
@@ -27,7 +27,7 @@ public class kg_OldEditScript : MonoBehaviour
 		pos = PoseMode.EditObjectRef[0].transform.position;
 		rot = PoseMode.EditObjectRef[0].transform.rotation;
 		try{PoseMode.EditObjectRef[0].GetComponent<Animation>().Stop();}catch{}
-		try{Animation [] kgAnims = PoseMode.EditObjectRef[0].GetComponents<Animation>() as Animation[];for(int i=0;i<kgAnims.Length;i++){ Animation anim = kgAnims[i]; try{ anim.Stop(); }catch{} }}catch{}
+		try{Animation [] kgAnims = PoseMode.EditObjectRef[0].GetComponents<Animation>();for(int i=0;i<kgAnims.Length;i++){ try{ kgAnims[i].Stop(); }catch{} }}catch{}
 		try{PoseMode.EditObjectRef[0].GetComponent<PickUpScript>().MyCollider = null;}catch{}
 	}
 
@@ -46,13 +46,13 @@ public class kg_OldEditScript : MonoBehaviour
 			}
 			else if( Input.GetKeyUp("1"))
 			{
-				kg_bone++;;
+				kg_bone++;
 				if( kg_bone >= this.gameObject.transform.GetComponentsInChildren<Transform>(true).Length ){ kg_bone = 0; }
 				editTransform = this.gameObject.transform.GetComponentsInChildren<Transform>(true)[kg_bone];
 			}
 			else if( Input.GetKeyUp("2"))
 			{
-				kg_bone--;;
+				kg_bone--;
 				if( kg_bone < 0 ){ kg_bone = this.gameObject.transform.GetComponentsInChildren<Transform>(true).Length - 1; }
 				editTransform = this.gameObject.transform.GetComponentsInChildren<Transform>(true)[kg_bone];
 			}
@@ -174,15 +174,15 @@ public class kg_OldEditScript : MonoBehaviour
 		if( PoseMode.ShowGUI && PoseMode.EditAddedCurrent == this.gameObject.name )
 		{
 			GUI.color = Color.red;
-			GUI.Label( new Rect((Screen.width - 600f),0f,(float)Screen.width,20f), "[] " + kg_bone );
-			GUI.Label( new Rect((Screen.width - 600f),20f,(float)Screen.width,20f), editTransform.gameObject.name );
-			GUI.Label( new Rect((Screen.width - 600f),40f,(float)Screen.width,20f), "rx " + editTransform.localRotation.x );
-			GUI.Label( new Rect((Screen.width - 600f),60f,(float)Screen.width,20f), "ry " + editTransform.localRotation.y );
-			GUI.Label( new Rect((Screen.width - 600f),80f,(float)Screen.width,20f), "rz " + editTransform.localRotation.z );
-			GUI.Label( new Rect((Screen.width - 600f),100f,(float)Screen.width,20f), "rw " + editTransform.localRotation.w );
-			GUI.Label( new Rect((Screen.width - 400f),40f,(float)Screen.width,20f), "px " + editTransform.position.x.ToString("0.000") );
-			GUI.Label( new Rect((Screen.width - 400f),60f,(float)Screen.width,20f), "py " + editTransform.position.y.ToString("0.000") );
-			GUI.Label( new Rect((Screen.width - 400f),80f,(float)Screen.width,20f), "pz " + editTransform.position.z.ToString("0.000") );
+			GUI.Label( new Rect((Screen.width - 600f),0f,Screen.width,20f), "[] " + kg_bone );
+			GUI.Label( new Rect((Screen.width - 600f),20f,Screen.width,20f), editTransform.gameObject.name );
+			GUI.Label( new Rect((Screen.width - 600f),40f,Screen.width,20f), "rx " + editTransform.localRotation.x );
+			GUI.Label( new Rect((Screen.width - 600f),60f,Screen.width,20f), "ry " + editTransform.localRotation.y );
+			GUI.Label( new Rect((Screen.width - 600f),80f,Screen.width,20f), "rz " + editTransform.localRotation.z );
+			GUI.Label( new Rect((Screen.width - 600f),100f,Screen.width,20f), "rw " + editTransform.localRotation.w );
+			GUI.Label( new Rect((Screen.width - 400f),40f,Screen.width,20f), "px " + editTransform.position.x.ToString("0.000") );
+			GUI.Label( new Rect((Screen.width - 400f),60f,Screen.width,20f), "py " + editTransform.position.y.ToString("0.000") );
+			GUI.Label( new Rect((Screen.width - 400f),80f,Screen.width,20f), "pz " + editTransform.position.z.ToString("0.000") );
 		}
 	}
 }

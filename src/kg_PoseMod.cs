@@ -25,7 +25,7 @@ public class kg_HighLightBugScript : MonoBehaviour
 			}
 			if( PoseMode.PauseScreen.InputManager.TappedDown )
 			{
-				PoseMode.Selected++;;
+				PoseMode.Selected++;
 				if( PoseMode.Selected == 7 ){ PoseMode.Selected = 8; }
 				if( PoseMode.Menu == 1 || PoseMode.Menu == 2 ){ if( PoseMode.Selected == 2 ){ PoseMode.Selected = 3; } }
 				PoseMode.UpdateHighlight();
@@ -134,7 +134,7 @@ public class kg_PoseMod : MonoBehaviour
 		if( !string.IsNullOrEmpty(ErrorMessage) )
 		{
 			GUI.color = Color.red;
-			GUI.Label(new Rect(0f, 0f, (float)Screen.width, 200f), ErrorMessage);
+			GUI.Label(new Rect(0f, 0f, Screen.width, 200f), ErrorMessage);
 			GUI.color = Color.white;
 		}
 	}
