@@ -2562,21 +2562,29 @@ public class kg_CutsceneModule : MonoBehaviour
 					break;
 				}
 				case "SmoothRotation3":
-					GameObject.Find(Commands[1]).transform.rotation = Quaternion.Slerp(GameObject.Find(Commands[1]).transform.rotation, Quaternion.Euler(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])), Time.deltaTime * ReadFloat(Commands[5]));
-					if (Quaternion.Angle(GameObject.Find(Commands[1]).transform.rotation, Quaternion.Euler(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]))) < 0.1f)
+				{
+					Transform moved = GameObject.Find(Commands[1]).transform;
+					Quaternion target = Quaternion.Euler(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]));
+					moved.rotation = Quaternion.Slerp(moved.rotation, target, Time.deltaTime * ReadFloat(Commands[5]));
+					if (Quaternion.Angle(moved.rotation, target) < 0.1f)
 					{
-						GameObject.Find(Commands[1]).transform.eulerAngles = new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]));
+						moved.rotation = target;
 						break;
 					}
 					return;
+				}
 				case "SmoothPosition":
-					GameObject.Find(Commands[1]).transform.position = Vector3.Lerp(GameObject.Find(Commands[1]).transform.position, new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4])), Time.deltaTime * ReadFloat(Commands[5]));
-					if (Vector3.Distance(GameObject.Find(Commands[1]).transform.position, new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]))) < 0.001f)
+				{
+					Transform moved = GameObject.Find(Commands[1]).transform;
+					Vector3 target = new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]));
+					moved.position = Vector3.Lerp(moved.position, target, Time.deltaTime * ReadFloat(Commands[5]));
+					if (Vector3.Distance(moved.position, target) < 0.001f)
 					{
-						GameObject.Find(Commands[1]).transform.position = new Vector3(ReadFloat(Commands[2]), ReadFloat(Commands[3]), ReadFloat(Commands[4]));
+						moved.position = target;
 						break;
 					}
 					return;
+				}
 				case "FirstPersonCam":
 				{
 					GameObject[] objects = Resources.FindObjectsOfTypeAll<GameObject>();
